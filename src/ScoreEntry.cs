@@ -20,10 +20,10 @@ namespace DrareNix.Bubbles
 
         public ScoreEntry(string str)
         {
-            string dificulty = str.Substring(0, str.IndexOf("|"));
-            string[] tmp = dificulty.Split(' ');
-            this.Difficult = Convert.ToInt32(tmp[0]);
-            this.Score = Convert.ToInt32(tmp[1]);
+            string difficultyAndScore = str.Substring(0, str.IndexOf("|"));
+            string[] parts = difficultyAndScore.Split(' ');
+            this.Difficult = Convert.ToInt32(parts[0]);
+            this.Score = Convert.ToInt32(parts[1]);
             this.Name = str.Substring(str.IndexOf("|") + 1);
         }
 
