@@ -29,13 +29,13 @@ namespace DrareNix.Bubbles
 
         public int CompareTo(object s2)
         {
-             ScoreEntry tmp = s2 as ScoreEntry;
-             if (tmp.Difficult > this.Difficult)
+             ScoreEntry other = s2 as ScoreEntry;
+             if (other.Difficult > this.Difficult)
                  return 1;
-             else if (tmp.Difficult == this.Difficult) {
-                 if (tmp.Score > this.Score)
+             else if (other.Difficult == this.Difficult) {
+                 if (other.Score > this.Score)
                      return 1;
-                 else if (tmp.Score == this.Score)
+                 else if (other.Score == this.Score)
                      return 0;
                  else
                      return -1;
