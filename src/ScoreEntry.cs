@@ -79,18 +79,18 @@ namespace DrareNix.Bubbles
 			if (HighScores.Count == 0)
 				return;
             Properties.Settings.Default.highscore.Clear();
-            Dictionary<int, int> dificultbynumber = new Dictionary<int, int>();
+            Dictionary<int, int> countByDifficulty = new Dictionary<int, int>();
             List<ScoreEntry> toDelete = new List<ScoreEntry>();
             foreach (ScoreEntry score in HighScores)
             {
-                if (dificultbynumber.ContainsKey(score.Difficult))
+                if (countByDifficulty.ContainsKey(score.Difficult))
                 {
-                    dificultbynumber[score.Difficult]++;
+                    countByDifficulty[score.Difficult]++;
                 }
                 else {
-                    dificultbynumber.Add(score.Difficult, 1);
+                    countByDifficulty.Add(score.Difficult, 1);
                 }
-                if (dificultbynumber[score.Difficult] <= 12)
+                if (countByDifficulty[score.Difficult] <= 12)
                 {
                     Properties.Settings.Default.highscore.Add(score.GetString());
                 }
